@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+enum ActivatingHintState{
+	Disabled,
+	Awake,	
+	Idle,
+	Hide
+}

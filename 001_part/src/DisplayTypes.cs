@@ -1,0 +1,5 @@
+[System.Serializable]
+public enum DisplayTypes{
+	regular,
+	silhouette
+}

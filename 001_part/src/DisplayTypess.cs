@@ -1,0 +1,5 @@
+[System.Serializable]
+public enum DisplayTypess{
+	regular,
+	silhouette
+}

@@ -1,0 +1,10 @@
+[System.Serializable]
+public enum MultiplierStates{
+	None,
+	Initialization,
+	Run,
+	IncreaseBar,
+	DecreaseBar,
+	DecreaseAll,
+	IncreaseAll
+}

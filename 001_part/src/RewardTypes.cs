@@ -1,0 +1,7 @@
+[System.Serializable]
+public enum RewardTypes{
+	Hint,
+	Click,
+	DoubleScore,
+	TimeTrail
+}
