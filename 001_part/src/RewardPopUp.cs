@@ -1,11 +1,3 @@
-public enum RewardTypes {
-	Hint,
-	Click,
-	DoubleScore,
-	TimeTrail,
-}
-
-
 [System.Serializable]
 public class RewardPopUp : UnityEngine.MonoBehaviour {
 	public RewardTypes RewardType;

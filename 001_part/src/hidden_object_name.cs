@@ -1,9 +1,3 @@
-public enum DisplayTypes {
-	regular,
-	silhouette,
-}
-
-
 [System.Serializable]
 public class hidden_object_name : UnityEngine.MonoBehaviour {
 	public DisplayTypes DisplayType;

@@ -1,0 +1,8 @@
+/// <summary>
+/// Set by Script once the lost pop-up's contents are shown again.
+/// </summary>
+[System.Serializable]
+public class Lost_Popup : UnityEngine.MonoBehaviour {
+	public System.Boolean check_start_count = false;
+	public void Main () {}
+}
