@@ -88,11 +88,9 @@ public class level_manager : MonoBehaviour
 
 	public virtual bool   is_locked  ( int  level  )
 	{
-		string key = "star value" + scene_no.ToString() + level.ToString() ; 
-		
-		// Compares the stars stored for this one level key against the cost, not the scene total
-		// used in Start, and shows the cost popup when locked.
-		if (PlayerPrefs.GetFloat (key , 0) < level_cost [level])
+		// Compares the scene's total stars against the cost, as Start does, and shows the cost popup
+		// when locked.
+		if (totalStars_this_scene < level_cost [level])
 		{
 			enable_unlock_info (level ) ; 
 			return true ; 

@@ -74,7 +74,7 @@ public class level_screen_interface : MonoBehaviour
 	{
 		float stars = 0 ; 
 		float levelProgress = 0;
-		for (int i = 1 ; i < 4 ; i ++ ) 
+		for (int i = 0 ; i < 3 ; i ++ ) 
 		{
 			stars += PlayerPrefs.GetFloat ("star value" + current_scene  + i, 0); 
 		}
@@ -150,11 +150,11 @@ public class level_screen_interface : MonoBehaviour
 	{
 		int star_holder = 0 ; 
 		star_holder = 0 ; 
-		// Covers scenes 1 to 10 and star keys 1 to 3. The total adds to its current value, so
+		// Covers scenes 1 to 10 and levels 0 to 2. The total adds to its current value, so
 		// calling this twice counts the stars twice.
 		for (int i = 1 ; i < 11 ; i ++ ) 
 		{
-			for (int j = 1 ; j < 4 ; j ++ ) 
+			for (int j = 0 ; j < 3 ; j ++ ) 
 			{
 				star_holder = (int) PlayerPrefs.GetFloat ("star value" + i.ToString() + j  , 0); 
 				total_stars_value += star_holder ; 

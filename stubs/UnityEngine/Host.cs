@@ -199,14 +199,16 @@ namespace UnityEngine
 			}
 		}
 
-		// One frame: Start for new behaviours, Update, coroutines, LateUpdate, OnGUI, then destroys and a pending level load.
-		public static void Step (float seconds)
+		// One frame: Start for new behaviours, Update (with the UI's events), coroutines, LateUpdate, OnGUI,
+		// then destroys and a pending level load.
+		public static void Step (float seconds, Action uiEvents = null)
 		{
 			frame++;
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
 			Each("Start", true);
 			Each("Update");
+			uiEvents?.Invoke();
 			foreach (Routine r in routines.ToList())
 				if (routines.Contains(r) && r.frame != frame && now >= r.until - 1e-6) Advance(r);
 			Each("LateUpdate");
@@ -275,8 +277,7 @@ namespace UnityEngine
 				return;
 			}
 			Input.mouseDown = true;
-			Send(g, method, argument, argument != null);
-			Step(frameTime);
+			Step(frameTime, () => Send(g, method, argument, argument != null));
 		}
 
 		public static void Key (string name)
