@@ -31,7 +31,7 @@ public class Script : UnityEngine.MonoBehaviour {
 		for (int i = 0; i < child_objs.Length; i++) child_objs[i] = components[i] as UnityEngine.Transform;
 	}
 	public void disable_all_children () {
-		for (int i = 0; i < child_objs.Length; i++) child_objs[i].gameObject.SetActive(false);
+		for (int i = 0; i < child_objs.Length; i++) if (child_objs[i] != transform) child_objs[i].gameObject.SetActive(false);
 	}
 	public void enable_all_children () {
 		for (int i = 0; i < child_objs.Length; i++) child_objs[i].gameObject.SetActive(true);

@@ -122,13 +122,13 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 	/// blanked instead.
 	/// </summary>
 	public void ReAssign (System.Int32 index) {
-		remaining_Objects--;
-		InUse_Objects++;
 	    if (remaining_Objects >= 1) {
 			if (DisplayType == DisplayTypes.silhouette) assign_Silhouette_objects(object_initializer.Hidden_objects[InUse_Objects], index);
 			else assign_name(object_initializer.Hidden_objects[InUse_Objects], index);
 			Assign_activeObject_index_val(object_initializer.Hidden_objects[InUse_Objects], index);
 			Activate_activeObject(object_initializer.Hidden_objects[InUse_Objects]);
+			remaining_Objects--;
+			InUse_Objects++;
 		} else {
 			if (DisplayType == DisplayTypes.silhouette) assign_Silhouette_objects(null, index);
 		    else assign_name(null, index);

@@ -23,7 +23,7 @@ public class hintsfx : MonoBehaviour
 		gameObject.transform.position = startPosition;
 		
 		visibleposition.x = activeposition.x;
-		visibleposition.y = activeposition.y;
+		visibleposition.y = x;
 
 		
 		speed = 0;
