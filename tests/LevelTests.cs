@@ -177,4 +177,159 @@ public class LevelTests : Play
 		Assert.Equal(TriggeredAction.Game_Paused, Game.GetTriggeredAction());
 		Assert.Equal("Watch a video for one more hint", Find("OfferMessage").GetComponent<Text>().text);
 	}
+
+	static RewardPopUp Offer (RewardTypes type)
+	{
+		RewardPopUp reward = ((GameObject)Object.Instantiate(Resources.Load("Reward_PopUp"))).GetComponentInChildren<RewardPopUp>();
+		reward.AvailableObject.SetActive(true);
+		reward.RewardType = type;
+		reward.InitializePopup();
+		return reward;
+	}
+
+	[Fact]
+	public void RewardPopUpOffersAVideoOnlyWhenThereIsOne ()
+	{
+		StartLevel4();
+		Run("click Camera ShowRewardPopUp click");
+		Assert.Equal("Watch a video for 5 more taps", Find("OfferMessage").GetComponent<Text>().text);
+		Assert.NotNull(Find("Ok"));
+		Assert.False(Find("Yes"));
+		Run("click RewardPanel NoButtonPressed");
+		Assert.False(Find("Reward_PopUp"));
+		Run("click Camera ShowRewardPopUp DoubleScore");
+		Assert.False(Find("Reward_PopUp"));
+		Offer(RewardTypes.TimeTrail);
+		Assert.Equal("Watch a video for 10 more seconds", Find("OfferMessage").GetComponent<Text>().text);
+		Assert.NotNull(Find("Yes"));
+		Assert.False(Find("Ok"));
+		Run("click RewardPanel YesButtonPressed");
+		Assert.True(Logged("ads: ShowVideoAdsAchievement"));
+		Assert.False(Find("Reward_PopUp"));
+		Offer(RewardTypes.Hint);
+		Run("click RewardPanel NoButtonPressed", "wait 1");
+		Assert.NotNull(Find("Reward_PopUp"));
+		Run("wait 0.2");
+		Assert.False(Find("Reward_PopUp"));
+	}
+
+	[Fact]
+	public void RewardAmountsAndCaps ()
+	{
+		StartLevel4();
+		PlayerPrefs.SetInt("HintsRemaining", 3);
+		Offer(RewardTypes.Hint).YesButtonPressed();
+		Assert.Equal(4, PlayerPrefs.GetInt("HintsRemaining"));
+		Offer(RewardTypes.Hint).YesButtonPressed();
+		Assert.Equal(4, PlayerPrefs.GetInt("HintsRemaining"));
+		PlayerPrefs.SetInt("HintsRemaining", 6);
+		Offer(RewardTypes.Hint).YesButtonPressed();
+		Assert.Equal(4, PlayerPrefs.GetInt("HintsRemaining"));
+		Offer(RewardTypes.Click).YesButtonPressed();
+		Assert.Equal(-5, Game.totalClicks);
+		PlayerPrefs.SetInt("TotalScore", 350);
+		Offer(RewardTypes.DoubleScore).YesButtonPressed();
+		Assert.Equal(700, PlayerPrefs.GetInt("TotalScore"));
+		Run("wait 2");
+		float time = Game.localtime;
+		Offer(RewardTypes.TimeTrail).YesButtonPressed();
+		Assert.Equal(time - 10, Game.localtime, 3);
+	}
+
+	[Fact]
+	public void NameHintShowsTheFullNameForTwoSeconds ()
+	{
+		StartLevel4();
+		Run("tap Name_1 1");
+		Assert.Equal(Slot(1), Find("NameHintText").GetComponent<Text>().text);
+		Assert.Equal(1, Find("NameHint").GetComponent<Animator>().GetInteger("State"));
+		Assert.Equal(100, Find("NameHint").transform.position.y);
+		Run("wait 1.3");
+		Assert.Equal(0, Find("NameHint").GetComponent<Animator>().GetInteger("State"));
+		Run("load 5", "wait 0.1");
+		Get<hidden_object_name_UI_test>().activate_name_hint("Silhouette_1");
+		Assert.Equal(0, Find("NameHint").GetComponent<Animator>().GetInteger("State"));
+	}
+
+	[Fact]
+	public void CameraZoomsAndPansWithinItsLimits ()
+	{
+		StartLevel4();
+		Run("pinch 300");
+		Assert.Equal(300, Camera.main.orthographicSize);
+		Run("pinch -100", "drag 200 100");
+		Assert.Equal(350, Camera.main.orthographicSize);
+		Assert.Equal(572.5f, Camera.main.transform.position.x, 3);
+		Assert.Equal(350, Camera.main.transform.position.y, 3);
+		Run("click Camera ResetCamera", "wait 0.6");
+		Assert.Equal(400, Camera.main.orthographicSize);
+		Assert.Equal(640, Camera.main.transform.position.x);
+		Run("load 6", "pinch 200");
+		Assert.Equal(400, Camera.main.orthographicSize);
+	}
+
+	[Fact]
+	public void EitherSpotOfADifferenceCountsOnceAndRevealsIt ()
+	{
+		Run("load 6", "click Promotion DestroyPopUp", "wait 0.3");
+		InActiveObject[] twins = Get<ObjectsInitializer>().InActive_Objects.ToArray();
+		Assert.All(twins, t => Assert.False(t.GetComponent<SpriteRenderer>().enabled));
+		Run("tap SecondPicture/" + twins[0].name, "tap SecondPicture/" + twins[0].name, "tap Objects/" + twins[0].name);
+		Assert.Equal(1, Game.objectsFound);
+		Assert.True(twins[0].GetComponent<SpriteRenderer>().enabled);
+		Run("tap Objects/" + twins[1].name, "tap SecondPicture/" + twins[1].name);
+		Assert.Equal(2, Game.objectsFound);
+		Assert.True(twins[1].GetComponent<SpriteRenderer>().enabled);
+	}
+
+	[Fact]
+	public void SilhouettesAreBlackAndFitTheirSlots ()
+	{
+		Run("load 5", "wait 0.1");
+		for (int k = 0; k < 5; k++)
+		{
+			Image slot = Find("Silhouette_" + (k + 1)).GetComponent<Image>();
+			Bounds bounds = Hidden[k].GetComponent<SpriteRenderer>().bounds;
+			Vector3 scale = slot.transform.localScale;
+			Assert.Equal(Hidden[k].GetComponent<SpriteRenderer>().sprite, slot.sprite);
+			Assert.Equal(Color.black, slot.color);
+			Assert.Equal(1, Mathf.Max(scale.x, scale.y), 3);
+			Assert.Equal(bounds.size.x / bounds.size.y, scale.x / scale.y, 3);
+		}
+	}
+
+	static void Win (int wrongTaps)
+	{
+		StartLevel4();
+		for (int i = 0; i < wrongTaps; i++) Run("tap Background");
+		Tap(Hidden.ToArray());
+	}
+
+	[Fact]
+	public void StarsAreSavedOnlyWhenBetter ()
+	{
+		Win(2);
+		Assert.Equal(2.4f, PlayerPrefs.GetFloat("star value10", 0), 3);
+		Win(4);
+		Assert.Equal(10, Game.objectsToFind);
+		Assert.Equal(TriggeredAction.Game_Won, Game.GetTriggeredAction());
+		Assert.Equal(2.4f, PlayerPrefs.GetFloat("star value10", 0), 3);
+	}
+
+	[Fact]
+	public void FreedSlotsTakeTheWaitingObjectsInOrderAndTheBonusClimbsToFive ()
+	{
+		StartLevel4();
+		ActiveObject[] hidden = Hidden.ToArray();
+		Tap(hidden[0], hidden[1], hidden[2], hidden[3], hidden[4]);
+		Assert.Equal(new[] { Word(hidden[5]), Word(hidden[6]), Word(hidden[7]), "", "" }, Enumerable.Range(1, 5).Select(Slot));
+		Assert.Equal(5, Game.bonus_bar.multiplier);
+		Assert.Equal(1500, PlayerPrefs.GetInt("TotalScore"));
+		Tap(hidden[5]);
+		Assert.Equal(2000, PlayerPrefs.GetInt("TotalScore"));
+		Run("tap Background");
+		Tap(hidden[6]);
+		Assert.Equal(2100, PlayerPrefs.GetInt("TotalScore"));
+		Assert.Equal(0.4f, Find("BonusBar").GetComponent<Image>().fillAmount, 3);
+	}
 }
