@@ -264,8 +264,8 @@ namespace UnityEngine
 			MouseMessage(g, "OnMouseDown");
 			Touches((TouchPhase.Began, at, none));
 			for (int i = 1; i < Math.Round(held / frameTime); i++) Touches((TouchPhase.Stationary, at, none));
-			MouseMessage(g, "OnMouseUp");
 			Touches((TouchPhase.Ended, at, none));
+			MouseMessage(g, "OnMouseUp");
 		}
 
 		public static void Click (GameObject g, string method, string argument)
