@@ -6,6 +6,7 @@ using Xunit;
 public class LevelTests : Play
 {
 	static GameManager Game { get { return Get<GameManager>(); } }
+	static HUDManager HUD { get { return Get<HUDManager>(); } }
 	static ActiveObject[] Hidden { get { return Get<ObjectsInitializer>().Hidden_objects; } }
 	static string Slot (int k) { return Find("Name_" + k).GetComponent<Text>().text; }
 	static string Word (ActiveObject o) { return Get<xmllanguage>().GetLanguageWord(o.name); }
@@ -57,8 +58,6 @@ public class LevelTests : Play
 		Run("load 2", "wait 0.1");
 		Assert.Equal("20", Find("level_progres").GetComponent<Text>().text);
 	}
-
-	static HUDManager HUD { get { return Get<HUDManager>(); } }
 
 	[Fact]
 	public void WrongTapCostsAClickAndTheBonus ()
