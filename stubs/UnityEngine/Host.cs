@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		public static Dictionary<string, Object> prefabs = new Dictionary<string, Object>();
 		public static List<string> log = new List<string>();
-		public static float frameTime = 0.02f;
+		const float frameTime = 0.02f;
 		public static bool quit;
 		internal static List<GameObject> all = new List<GameObject>();
 		internal static List<Routine> routines = new List<Routine>();
@@ -235,7 +235,7 @@ namespace UnityEngine
 		}
 
 		// Where the object stands on screen: UI objects are in screen pixels, others go through the main camera.
-		public static Vector2 ScreenPoint (GameObject g)
+		static Vector2 ScreenPoint (GameObject g)
 		{
 			Vector3 p = g.transform.position;
 			Camera cam = Camera.main;
