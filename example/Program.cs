@@ -1,6 +1,6 @@
 // The example host: it plays the Unity player's part for the game's scripts. It loads scene 0, then runs
-// one command a line from standard input: load N, wait SECONDS, tap NAME [SECONDS held], click NAME METHOD
-// [ARG], key KEY, drag DX DY, pinch DISTANCE, show, quit. NAME may be a path such as Parent/Child.
+// one command a line from standard input: load N (and its first frame), wait SECONDS, tap NAME [SECONDS held],
+// click NAME METHOD [ARG], key KEY, drag DX DY, pinch DISTANCE, show, quit. NAME may be a path such as Parent/Child.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,7 +28,7 @@ public static class Program
 			GameObject target = w[0] == "tap" || w[0] == "click" ? Find(w[1]) : null;
 			switch (w[0])
 			{
-				case "load": Player.Load(int.Parse(w[1])); break;
+				case "load": Player.Load(int.Parse(w[1])); Player.Wait(0.02f); break;
 				case "wait": Player.Wait(number(1)); break;
 				case "tap": if (target) Player.Tap(target, w.Length > 2 ? number(2) : 0); break;
 				case "click": if (target) Player.Click(target, w[2], w.Length > 3 ? w[3] : null); break;
@@ -64,6 +64,7 @@ public static class Program
 		foreach (GameObject g in Player.all.Where(g => g.activeInHierarchy))
 		{
 			List<string> parts = g.components.Select(Describe).Where(s => s != null).ToList();
+			if (!g.transform.localScale.Equals(Vector3.one)) parts.Insert(0, "scale " + g.transform.localScale);
 			if (!(g.transform is RectTransform)) parts.Insert(0, "at " + g.transform.position);
 			Console.WriteLine(g.name + ": " + string.Join(", ", parts));
 		}
@@ -82,6 +83,7 @@ public static class Program
 			case SpriteRenderer r: return "sprite " + (r.sprite ? r.sprite.name : "none") + (r.enabled ? "" : " off") + Tint(r.color);
 			case Collider2D col: return col.enabled ? "collider on" : "collider off";
 			case Selectable b: return b.interactable ? "interactable" : "not interactable";
+			case Animation a: return "animation speed " + string.Join(" ", a.states.Select(s => s.speed));
 			case Animator a: return "animator " + string.Join(" ", a.parameters.Select(p => p.Key + "=" + p.Value));
 			case AudioSource s: return s.playing ? "playing" : "silent";
 			case CanvasGroup cg: return $"canvas alpha {cg.alpha:F2}" + (cg.interactable ? "" : " input off");

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-	static readonly string[] hiddenObjects = { "TeddyBear", "AlarmClock", "Key", "Lamp", "Book", "TeaCup", "TopHat", "Shoe", "Ball", "Bell" };
+	static readonly string[] hiddenObjects = { "TeddyBear", "AlarmClock", "Key", "Lamp", "Book", "TeaCup", "TopHat", "Shoe", "Ball", "Bell", "Umbrella", "Candle" };
 
 	public static void Register ()
 	{
@@ -180,7 +180,9 @@ public static class Scenes
 		HUDManager hud = camera.AddComponent<HUDManager>();
 		hud.hints_no = new GameObject[0];
 
-		Shape("Background", null, 640, 400, 1280, 800).gameObject.AddComponent<background_click_check>();
+		SpriteRenderer background = Shape("Background", null, 640, 400, 1280, 800);
+		background.transform.position = new Vector3(640, 400, 5);
+		background.gameObject.AddComponent<background_click_check>();
 		ObjectsInitializer initializer = Go("Objects").AddComponent<ObjectsInitializer>();
 		initializer.LevelType = type;
 		initializer.Hidden_objects = new ActiveObject[0];
@@ -188,7 +190,7 @@ public static class Scenes
 		GameObject secondPicture = Go("SecondPicture", initializer.gameObject);
 		for (int i = 0; i < hiddenObjects.Length; i++)
 		{
-			float x = 80 + (i % 5) * 110, y = 150 + (i / 5) * 250, width = 50 + 10 * i, height = 120 - 5 * i;
+			float x = 80 + (i % 4) * 140, y = 150 + (i / 4) * 200, width = 50 + 5 * i, height = 120 - 5 * i;
 			if (type == LevelTypes.regular) x *= 2;
 			Shape(hiddenObjects[i], initializer.gameObject, x, y, width, height).gameObject.AddComponent<ActiveObject>();
 			if (type != LevelTypes.SpotTheDiff) continue;
@@ -196,7 +198,6 @@ public static class Scenes
 			twin.GetComponent<Collider2D>().enabled = false;
 			twin.gameObject.AddComponent<InActiveObject>();
 		}
-		if (level_no == 0) NameMeshes(initializer.gameObject);
 
 		GameObject canvas = Canvas("Canvas");
 		GameObject bar = Ui("Interface_bar_regular_silhouette", canvas, 640, 720, 1280, 160);
@@ -245,7 +246,8 @@ public static class Scenes
 		Go("Language").AddComponent<xmllanguage>();
 		Go("PauseKey").AddComponent<OpenByButton>();
 		SpriteRenderer fader = Shape("Fader", null, 640, 400, 1280, 800, false);
-		fader.color = new Color(0, 0, 0, 0);
+		fader.color = Color.black;
+		fader.gameObject.AddComponent<FaderAnimation>();
 		fader.gameObject.AddComponent<Crossfade_>();
 		Go("LevelComplete").AddComponent<LevelComplete>();
 		hintsfx effect = Go("HintFx", null, 900, 500).AddComponent<hintsfx>();
@@ -253,17 +255,6 @@ public static class Scenes
 		effect.hideposition = new Vector3(2000, 500, 0);
 		effect.animationspeed = 2;
 		Ads();
-	}
-
-	// A name list in text meshes, as older levels had it.
-	static void NameMeshes (GameObject parent)
-	{
-		hidden_object_name meshes = Go("Labels", parent).AddComponent<hidden_object_name>();
-		meshes.names = new TextMesh[0];
-		meshes.line_list = new GameObject[0];
-		meshes.images_list = new GameObject[0];
-		meshes.names_text = new TextMesh[5];
-		for (int k = 0; k < 5; k++) meshes.names_text[k] = Go("Label_" + (k + 1), meshes.gameObject, 200 + 200 * k, 40).AddComponent<TextMesh>();
 	}
 
 	static void Promotion ()

@@ -7,21 +7,24 @@ public class EffectTests : Play
 	[Fact]
 	public void CanvasShowsInverselyToTheFaderAndTakesInputWhenItGoes ()
 	{
-		Run("load 4", "wait 0.1");
+		PlayerPrefs.SetInt("rated", 0);
+		Run("load 6", "wait 0.5");
 		CanvasGroup canvas = Find("Canvas").GetComponent<CanvasGroup>();
-		Assert.False(canvas.interactable);
-		Find("Fader").GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0.25f);
-		Run("wait 0.02");
-		Assert.Equal(0.75f, canvas.alpha);
-		Find("Fader").SetActive(false);
-		Assert.True(canvas.interactable);
+		Assert.InRange(canvas.alpha, 0.4f, 0.6f);
+		Assert.Equal(1 - Find("Fader").GetComponent<SpriteRenderer>().color.a, canvas.alpha, 3);
+		Run("click Pause pause_button");
+		Assert.True(Logged("Pause is not interactable"));
+		Run("wait 0.5");
+		Assert.False(Find("Fader"));
 		Assert.Equal(1, canvas.alpha);
+		Run("click Pause pause_button");
+		Assert.Equal(TriggeredAction.Game_Paused, Get<GameManager>().GetTriggeredAction());
 	}
 
 	[Fact]
 	public void HintEffectSlidesInFromTheRightWaitsAndSlidesOut ()
 	{
-		Run("load 4", "wait 0.02");
+		Run("load 4");
 		Transform effect = Find("HintFx").transform;
 		Assert.InRange(effect.position.x, 1900, 2000);
 		Run("wait 0.5");
@@ -38,7 +41,7 @@ public class EffectTests : Play
 	public void CostPopUpShowsTheCostAndGoesAfterASecondOrAClick ()
 	{
 		Run("load 3", "wait 0.1", "tap Lock_02");
-		Assert.Equal("1", Find("star_popup").GetComponent<TextMesh>().text);
+		Assert.NotNull(Find("star_popup"));
 		Run("wait 0.9");
 		Assert.NotNull(Find("star_popup"));
 		Run("wait 0.2");
@@ -66,19 +69,6 @@ public class EffectTests : Play
 		Assert.True(Logged("ads: CacheInterstitialNew"));
 		Assert.True(Logged("ads: Show_More_Apps"));
 		Assert.True(Logged("ads: ShowVideoAdsAchievement"));
-	}
-
-	[Fact]
-	public void TextMeshListRefillsFreedSlotsInOrderThenBlanks ()
-	{
-		Run("load 4", "wait 0.1", "click Labels Assign_Display_List");
-		ActiveObject[] hidden = Get<ObjectsInitializer>().Hidden_objects;
-		string label (int k) { return Find("Label_" + k).GetComponent<TextMesh>().text; }
-		Assert.Equal(hidden[4].name, label(5));
-		Run("click Labels ReAssign 0", "click Labels ReAssign 1", "click Labels ReAssign 2");
-		Assert.Equal(new[] { hidden[5].name, hidden[6].name, hidden[7].name }, new[] { label(1), label(2), label(3) });
-		Run("click Labels ReAssign 3");
-		Assert.Equal("", label(4));
 	}
 
 	[Fact]

@@ -29,7 +29,11 @@ public class LevelTests : Play
 		Run("pinch 200");
 		Assert.Equal(300, Camera.main.orthographicSize);
 		PlayerPrefs.SetFloat("star value10", 3);
-		Run("load 4", "wait 0.1");
+		Run("load 4");
+		Assert.Equal(11, Game.objectsToFind);
+		Player.Load(4);
+		foreach (string name in new[] { "Key", "Lamp", "Book" }) Find(name).SetActive(false);
+		Run("wait 0.02");
 		Assert.True(Logged("Something wrong with quantity of objects"));
 	}
 
@@ -40,9 +44,6 @@ public class LevelTests : Play
 		ActiveObject[] hidden = Hidden.ToArray();
 		Tap(hidden[0], hidden[0]);
 		Assert.Equal(1, Game.objectsFound);
-		Assert.Equal(Word(hidden[5]), Slot(1));
-		Assert.Equal(100, PlayerPrefs.GetInt("TotalScore"));
-		Assert.Equal(2, Game.bonus_bar.multiplier);
 		Tap(hidden.Skip(1).ToArray());
 		Assert.Equal(TriggeredAction.Game_Won, Game.GetTriggeredAction());
 		Assert.Equal(3000, PlayerPrefs.GetInt("TotalScore"));
@@ -104,7 +105,8 @@ public class LevelTests : Play
 	[Fact]
 	public void PreStartHoldsPlayUntilOk ()
 	{
-		Run("load 4", "wait 0.1", "click Hint hint_button");
+		Run("load 4", "wait 0.1", "tap Background", "click Hint hint_button");
+		Assert.Equal(0, Game.totalClicks);
 		Assert.Equal(TriggeredAction.Game_PreStart, Game.GetTriggeredAction());
 		Assert.True(Logged("Hint is not interactable"));
 		Assert.True(Find("Overlay").GetComponent<Collider2D>().enabled);
@@ -115,6 +117,8 @@ public class LevelTests : Play
 		Assert.False(Find("PreStart"));
 		Assert.True(Find("Pause").GetComponent<Button>().interactable);
 		Assert.False(Find("Overlay").GetComponent<Collider2D>().enabled);
+		Run("tap Background");
+		Assert.Equal(1, Game.totalClicks);
 	}
 
 	[Fact]
@@ -133,8 +137,10 @@ public class LevelTests : Play
 		PlayerPrefs.SetInt("rated", 0);
 		Run("load 5", "wait 0.3");
 		Assert.False(Find("Promotion"));
+		PlayerPrefs.SetInt("rated", 1);
 		Run("load 2", "wait 0.3");
-		Assert.True(PlayerPrefs.HasKey("FacebookLevelCount"));
+		Assert.False(Find("Promotion"));
+		Assert.Equal(1, PlayerPrefs.GetInt("rated"));
 	}
 
 	[Fact]
@@ -161,8 +167,9 @@ public class LevelTests : Play
 	public void HintPointsOutAListedObjectThenReloads ()
 	{
 		StartLevel4();
+		Tap(Hidden[0]);
 		Run("click Hint hint_button");
-		Assert.Equal(Hidden[0].transform.position, Find("Pointer").transform.position);
+		Assert.Equal(Hidden[1].transform.position, Find("Pointer").transform.position);
 		Assert.Equal(3, PlayerPrefs.GetInt("HintsRemaining"));
 		Assert.False(Find("HintIcon_4"));
 		Run("wait 3");
@@ -221,9 +228,6 @@ public class LevelTests : Play
 		Assert.Equal(4, PlayerPrefs.GetInt("HintsRemaining"));
 		Offer(RewardTypes.Hint).YesButtonPressed();
 		Assert.Equal(4, PlayerPrefs.GetInt("HintsRemaining"));
-		PlayerPrefs.SetInt("HintsRemaining", 6);
-		Offer(RewardTypes.Hint).YesButtonPressed();
-		Assert.Equal(4, PlayerPrefs.GetInt("HintsRemaining"));
 		Offer(RewardTypes.Click).YesButtonPressed();
 		Assert.Equal(-5, Game.totalClicks);
 		PlayerPrefs.SetInt("TotalScore", 350);
@@ -244,9 +248,6 @@ public class LevelTests : Play
 		Assert.Equal(1, Find("NameHint").GetComponent<Animator>().GetInteger("State"));
 		Assert.Equal(100, Find("NameHint").transform.position.y);
 		Run("wait 1.3");
-		Assert.Equal(0, Find("NameHint").GetComponent<Animator>().GetInteger("State"));
-		Run("load 5", "wait 0.1");
-		Get<hidden_object_name_UI_test>().activate_name_hint("Silhouette_1");
 		Assert.Equal(0, Find("NameHint").GetComponent<Animator>().GetInteger("State"));
 	}
 

@@ -15,6 +15,8 @@ public class ActiveObject : MonoBehaviour
 
 	public bool IsChosen () { return chosen; }
 
+	public bool IsActivated () { return activated; }
+
 	public void Choose (Vector3 target_position)
 	{
 		chosen = true;

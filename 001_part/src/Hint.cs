@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Points out the first hidden object still to find for pointTime seconds, then reloads for
-/// reloadTime seconds. It is ready at level start.
+/// Points out the first listed hidden object still to find (an activated one) for pointTime seconds,
+/// then reloads for reloadTime seconds. It is ready at level start.
 /// </summary>
 [System.Serializable]
 public class Hint : MonoBehaviour
@@ -28,7 +28,7 @@ public class Hint : MonoBehaviour
 		ObjectsInitializer initializer = (ObjectsInitializer)FindObjectOfType(typeof(ObjectsInitializer));
 		foreach (ActiveObject hidden_object in initializer.Hidden_objects)
 		{
-			if (hidden_object != null && hidden_object.gameObject.activeInHierarchy)
+			if (hidden_object != null && hidden_object.IsActivated())
 			{
 				pointer.transform.position = hidden_object.transform.position;
 				pointer.SetActive(true);

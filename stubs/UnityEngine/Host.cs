@@ -250,10 +250,21 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToList()) Call(mb, name);
 		}
 
+		// What a tap at a world point reaches: the active object nearest the camera (lowest z) whose enabled
+		// Collider2D, with its sprite's rectangle, covers the point.
+		static GameObject Hit (Vector3 at)
+		{
+			return Active().Where(g => !(g.transform is RectTransform) && g.GetComponent<Collider2D>() is Collider2D c && c.enabled
+				&& g.GetComponent<SpriteRenderer>() is SpriteRenderer r && Math.Abs(at.x - g.transform.position.x) <= r.bounds.size.x / 2
+				&& Math.Abs(at.y - g.transform.position.y) <= r.bounds.size.y / 2).OrderBy(g => g.transform.position.z).FirstOrDefault();
+		}
+
+		// A tap at the object's point: a UI object takes its own tap, a world object's goes to what is in front there.
 		public static void Tap (GameObject g, float held)
 		{
-			Collider2D collider = g.GetComponent<Collider2D>();
-			if (!g.activeInHierarchy || collider == null || !collider.enabled)
+			GameObject hit = g.transform is RectTransform ? g : Hit(g.transform.position);
+			Collider2D collider = hit ? hit.GetComponent<Collider2D>() : null;
+			if (collider == null || !collider.enabled)
 			{
 				Print("tap: " + g.name + " takes no taps");
 				return;
@@ -261,17 +272,17 @@ namespace UnityEngine
 			Vector2 at = ScreenPoint(g), none = new Vector2(0, 0);
 			Input.mousePosition = new Vector3(at.x, at.y);
 			Input.mouseDown = true;
-			MouseMessage(g, "OnMouseDown");
+			MouseMessage(hit, "OnMouseDown");
 			Touches((TouchPhase.Began, at, none));
 			for (int i = 1; i < Math.Round(held / frameTime); i++) Touches((TouchPhase.Stationary, at, none));
 			Touches((TouchPhase.Ended, at, none));
-			MouseMessage(g, "OnMouseUp");
+			MouseMessage(hit, "OnMouseUp");
 		}
 
 		public static void Click (GameObject g, string method, string argument)
 		{
 			UI.Selectable button = g.GetComponent<UI.Selectable>();
-			if (button != null && !button.interactable)
+			if (button != null && (!button.interactable || button.GetComponentInParent(typeof(CanvasGroup)) is CanvasGroup group && !group.interactable))
 			{
 				Print("click: " + g.name + " is not interactable");
 				return;
