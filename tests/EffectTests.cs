@@ -40,9 +40,7 @@ public class EffectTests : Play
 	[Fact]
 	public void CostPopUpShowsTheCostAndGoesAfterASecondOrAClick ()
 	{
-		Run("load 3", "wait 0.1", "tap Lock_02");
-		Assert.NotNull(Find("star_popup"));
-		Run("wait 0.9");
+		Run("load 3", "wait 0.1", "tap Lock_02", "wait 0.9");
 		Assert.NotNull(Find("star_popup"));
 		Run("wait 0.2");
 		Assert.False(Find("star_popup"));

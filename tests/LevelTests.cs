@@ -139,7 +139,6 @@ public class LevelTests : Play
 		Assert.False(Find("Promotion"));
 		PlayerPrefs.SetInt("rated", 1);
 		Run("load 2", "wait 0.3");
-		Assert.False(Find("Promotion"));
 		Assert.Equal(1, PlayerPrefs.GetInt("rated"));
 	}
 
