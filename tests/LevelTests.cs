@@ -34,7 +34,7 @@ public class LevelTests : Play
 		Player.Load(4);
 		foreach (string name in new[] { "Key", "Lamp", "Book" }) Find(name).SetActive(false);
 		Run("wait 0.02");
-		Assert.True(Logged("Something wrong with quantity of objects"));
+		Assert.Equal(9, Game.objectsToFind);
 	}
 
 	[Fact]

@@ -69,10 +69,9 @@ public class ObjectsInitializer : MonoBehaviour
 			// if yes , requests the max of number available
 			temp_GM=FindObjectOfType(typeof(GameManager)) as GameManager;
 			// The key joins the scene and level numbers, so scene 2, level 3 gives "star value23".
-			// The saved float is truncated and added to the count, which can push it past the
-			// available objects.
+			// The saved float is truncated and added to the count, up to the available objects.
 			temp_max =(int) PlayerPrefs.GetFloat("star value"+temp_GM.scene_no.ToString()+temp_GM.level_no.ToString(),0.0f);
-			objects_num+=temp_max;
+			objects_num=System.Math.Min(objects_num+temp_max, AllHiddenObjects.Length);
 		}
 		else
 			// if there is no enough objects in the scene or the same number of objects as requested
@@ -124,7 +123,7 @@ public class ObjectsInitializer : MonoBehaviour
 						
 						old=true;
 						
-						temp_choice = AllHiddenObjects[ Random.Range(0, objects_num)] as ActiveObject;
+						temp_choice = AllHiddenObjects[ Random.Range(0, AllHiddenObjects.Length)] as ActiveObject;
 						
 					}
 					else

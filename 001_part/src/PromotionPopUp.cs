@@ -32,7 +32,7 @@ public class PromotionPopUp : UnityEngine.MonoBehaviour {
 					}
 				}
 			} else {
-				if (UnityEngine.Application.loadedLevel > CountLevelFacebook + 2) {
+				if (UnityEngine.Application.loadedLevel <= CountLevelFacebook + 2) {
 					CountLevelFacebook++;
 				    if (CountLevelFacebook % FacebookLevelDelay == 0) {
 						FacebookObject.SetActive (true);

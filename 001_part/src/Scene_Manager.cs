@@ -26,7 +26,7 @@ public class Scene_Manager : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public System.Boolean IsSceneUnlocked (System.Int32 Scene) {
 		Scene--;
-		if (total_stars < scene_cost[Scene]) {
+		if (total_stars < scene_cost[Scene] && !unlockAll) {
 			return false;
 		}
 		return true;
