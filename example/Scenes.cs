@@ -13,9 +13,9 @@ public static class Scenes
 		Player.scenes[1] = Menu_scene;
 		Player.scenes[2] = LevelScreen_scene;
 		Player.scenes[3] = LevelSelect_scene;
-		Player.scenes[4] = () => Level(0, LevelTypes.regular, DisplayTypess.regular);
-		Player.scenes[5] = () => Level(1, LevelTypes.regular, DisplayTypess.silhouette);
-		Player.scenes[6] = () => Level(2, LevelTypes.SpotTheDiff, DisplayTypess.regular);
+		Player.scenes[4] = () => Level(0, LevelTypes.regular, DisplayTypes.regular);
+		Player.scenes[5] = () => Level(1, LevelTypes.regular, DisplayTypes.silhouette);
+		Player.scenes[6] = () => Level(2, LevelTypes.SpotTheDiff, DisplayTypes.regular);
 		Player.Prefab("Pause_pop-up", () => Hidden(Ui("Pause_pop-up", null, 640, 400, 600, 400).AddComponent<Pause_menu>().gameObject));
 		Player.Prefab("Options_pop-up", () => Hidden(Ui("Options_pop-up", null, 640, 400, 600, 400).AddComponent<Options_popup>().gameObject));
 		Player.Prefab("lost_Popup", LostPopup);
@@ -166,7 +166,7 @@ public static class Scenes
 		handler.AddComponent<OpenByButton1>();
 	}
 
-	static void Level (int level_no, LevelTypes type, DisplayTypess display)
+	static void Level (int level_no, LevelTypes type, DisplayTypes display)
 	{
 		GameObject camera = Go("Camera", null, 640, 400);
 		camera.transform.position = new Vector3(640, 400, -10);
@@ -210,11 +210,11 @@ public static class Scenes
 		names.DisplayType = display;
 		names.obj_to_choose = Ui("FoundObjects", canvas, 1200, 720);
 		names.names = new Text[0];
-		names.names_text = new Text[display == DisplayTypess.regular ? 5 : 0];
-		names.images_list = new GameObject[display == DisplayTypess.silhouette ? 5 : 0];
+		names.names_text = new Text[display == DisplayTypes.regular ? 5 : 0];
+		names.images_list = new GameObject[display == DisplayTypes.silhouette ? 5 : 0];
 		for (int k = 0; k < 5; k++)
 		{
-			if (display == DisplayTypess.silhouette)
+			if (display == DisplayTypes.silhouette)
 			{
 				names.images_list[k] = Picture("Silhouette_" + (k + 1), names.gameObject, 200 + 200 * k, 720, 150, 150).gameObject;
 				continue;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 [System.Serializable]
 public class hidden_object_name_UI_test : MonoBehaviour
 {
-	public DisplayTypess DisplayType ; 
+	public DisplayTypes DisplayType ; 
 	private int total_Objects ; 
 	private int InUse_Objects ; 
 	private int remaining_Objects ; 
@@ -59,19 +59,19 @@ public class hidden_object_name_UI_test : MonoBehaviour
 			
 			switch (DisplayType)
 			{
-				case DisplayTypess.regular  : 
+				case DisplayTypes.regular  : 
 					assign_text_length ()  ; 
 					perform_assigning_texts ()  ; 	
 				break ; 
 				
-				case DisplayTypess.silhouette  : 
+				case DisplayTypes.silhouette  : 
 					assign_silhouette_length ()  ; 
 					perform_assigning_silhouette ()  ; 
 				break ; 
 				default  :
 					// Any display type other than regular or silhouette falls back to regular for
 					// later calls, but nothing is assigned on this pass.
-					DisplayType = DisplayTypess.regular ; 
+					DisplayType = DisplayTypes.regular ; 
 				break ; 
 			}
 		} 
@@ -254,7 +254,7 @@ public class hidden_object_name_UI_test : MonoBehaviour
 	{
 		if (remaining_Objects > 0) 
 		{
-			if (DisplayType == DisplayTypess.silhouette) 
+			if (DisplayType == DisplayTypes.silhouette) 
 			{
 				assign_Silhouette_objects (object_initializer.Hidden_objects [InUse_Objects] , index )  ; 
 				remaining_Objects -- ; 
@@ -272,7 +272,7 @@ public class hidden_object_name_UI_test : MonoBehaviour
 		} 
 		else 
 		{
-			if (DisplayType == DisplayTypess.silhouette) 
+			if (DisplayType == DisplayTypes.silhouette) 
 			{
 				assign_Silhouette_objects (null , index )  ; 
 			} 
@@ -306,7 +306,7 @@ public class hidden_object_name_UI_test : MonoBehaviour
 	public virtual void activate_name_hint (string obj_name)
 
 	{
-		if (DisplayType == DisplayTypess.silhouette)
+		if (DisplayType == DisplayTypes.silhouette)
 		{
 			return ; 
 		}
@@ -323,7 +323,7 @@ public class hidden_object_name_UI_test : MonoBehaviour
 
 	public virtual void DeActivate_hint ()
 	{
-		if (DisplayType == DisplayTypess.silhouette)
+		if (DisplayType == DisplayTypes.silhouette)
 		{
 			return ; 
 		}

@@ -1,5 +1,0 @@
-[System.Serializable]
-public enum DisplayTypess{
-	regular,
-	silhouette
-}
