@@ -18,7 +18,7 @@ public class CameraZoom : MonoBehaviour {
 	{
 		clickedObject = gO;
 	}
-	void DisbleZoom()
+	void DisableZoom()
 	{
 		ZoomDisable = true;
 	}

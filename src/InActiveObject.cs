@@ -21,6 +21,6 @@ public class InActiveObject : MonoBehaviour
 	{
 		TriggeredAction action = ((GameManager)Camera.main.gameObject.GetComponent(typeof(GameManager))).GetTriggeredAction();
 		if (activated && (action == TriggeredAction.None || action == TriggeredAction.Hint_Activated))
-			((ObjectsInitializer)FindObjectOfType(typeof(ObjectsInitializer))).InAciveObjectCollected(place_index);
+			((ObjectsInitializer)FindObjectOfType(typeof(ObjectsInitializer))).InActiveObjectCollected(place_index);
 	}
 }

@@ -36,7 +36,7 @@ public class ObjectsInitializer : MonoBehaviour
 		// Zoom is allowed only on regular levels. Other types disable it right after the component
 		// is added.
 		if (this.LevelType!=LevelTypes.regular)
-			Camera.main.gameObject.SendMessage("DisbleZoom");
+			Camera.main.gameObject.SendMessage("DisableZoom");
 	}
 
 	public new void Start ()
@@ -55,10 +55,10 @@ public class ObjectsInitializer : MonoBehaviour
 		// FIND ALL THE ACTIVE OBJECTS deactivated ones wont be included
 		Component[] AllHiddenObjects = GetComponentsInChildren ( typeof(ActiveObject));
 		
-		GameManager temp_GM;
+		GameManager game_manager;
 		
 
-		int temp_max;
+		int saved_stars;
 		
 
 		
@@ -67,11 +67,11 @@ public class ObjectsInitializer : MonoBehaviour
 		{
 			
 			// if yes , requests the max of number available
-			temp_GM=FindObjectOfType(typeof(GameManager)) as GameManager;
+			game_manager=FindObjectOfType(typeof(GameManager)) as GameManager;
 			// The key joins the scene and level numbers, so scene 2, level 3 gives "star value23".
 			// The saved float is truncated and added to the count, up to the available objects.
-			temp_max =(int) PlayerPrefs.GetFloat("star value"+temp_GM.scene_no.ToString()+temp_GM.level_no.ToString(),0.0f);
-			objects_num=System.Math.Min(objects_num+temp_max, AllHiddenObjects.Length);
+			saved_stars =(int) PlayerPrefs.GetFloat("star value"+game_manager.scene_no.ToString()+game_manager.level_no.ToString(),0.0f);
+			objects_num=System.Math.Min(objects_num+saved_stars, AllHiddenObjects.Length);
 		}
 		else
 			// if there is no enough objects in the scene or the same number of objects as requested
@@ -190,7 +190,7 @@ public class ObjectsInitializer : MonoBehaviour
 	
 	
 	//DESTOYING OBJET FOUND AND CALLING GAMEMANAGER TO REPORT THE OBJECT FOUND
-	public void  InAciveObjectCollected ( int index)
+	public void  InActiveObjectCollected ( int index)
 	{
 		
 		GameManager gm = FindObjectOfType( typeof (GameManager))as GameManager;

@@ -49,7 +49,7 @@ public class level_screen_interface : MonoBehaviour
 		
 		
 		current_total_score = PlayerPrefs.GetInt ("TotalScore") ; 
-		Caluculating_rank () ; 
+		Calculating_rank () ; 
 
 		calculating_total_stars () ; 
 
@@ -96,7 +96,7 @@ public class level_screen_interface : MonoBehaviour
 		calculating_crown (levelProgress) ; 
 	}
 	
-	public virtual void   Caluculating_rank  (  )
+	public virtual void   Calculating_rank  (  )
 	{
 		target_rank_score = first_rank_target_score * current_rank ; 
 		Debug.Log ("target rank score: " + target_rank_score) ; 
@@ -114,16 +114,16 @@ public class level_screen_interface : MonoBehaviour
 		score_progres_bar.fillAmount = (float)current_total_score / target_rank_score ; 
 	}
 	
-	public virtual void   calculating_crown  ( float  star_precentage  )
+	public virtual void   calculating_crown  ( float  star_percentage  )
 	{
 		// Below 50% no crown is lit, at 50% one is, at 75% two are, and at 100% all three are.
-		if (star_precentage < 50) 
+		if (star_percentage < 50) 
 		{
 			Crown_place [0].color = Color.black ; 
 			Crown_place [1].color = Color.black ; 
 			Crown_place [2].color = Color.black ; 
 		}
-		else if (star_precentage >= 50 && star_precentage < 75) 
+		else if (star_percentage >= 50 && star_percentage < 75) 
 		{
 			Crown_place [0].color = Color.white ; 
 			Crown_place [1].color = Color.black ; 
@@ -131,14 +131,14 @@ public class level_screen_interface : MonoBehaviour
 			
 		}
 		
-		else  if (star_precentage >= 75 && star_precentage < 100) 
+		else  if (star_percentage >= 75 && star_percentage < 100) 
 		{
 			Crown_place [0].color = Color.white ; 
 			Crown_place [1].color = Color.white ; 
 			Crown_place [2].color = Color.black ; 
 		}
 		
-		else if (star_precentage >= 100 )
+		else if (star_percentage >= 100 )
 		{
 			Crown_place [0].color = Color.white ; 
 			Crown_place [1].color = Color.white ; 

@@ -11,10 +11,10 @@ public class pause_and_hin_handler : MonoBehaviour
 		// Needs a camera tagged MainCamera carrying a HUDManager; otherwise every later call
 		// through hud_manager fails.
 		hud_manager = (HUDManager)Camera.main.gameObject.GetComponent(typeof(HUDManager));
-		Initialize_colliders();
+		Initialize_buttons();
 	}
 	
-	public virtual void Initialize_colliders ()
+	public virtual void Initialize_buttons ()
 	{
 		hud_manager.Initialize_buttons((Button)GetComponent(typeof(Button)), hints_no);
 	}
