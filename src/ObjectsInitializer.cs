@@ -31,8 +31,7 @@ public class ObjectsInitializer : MonoBehaviour
 	public new void Awake()
 	{
 
-		GameObject cm = Camera.main.gameObject;
-		cm.AddComponent<CameraZoom>(); // ADD THE CAMERA ZOOM SCRIPT TO ALLOW PINCH ZOOM IN AND ZOOM OUT
+		Camera.main.gameObject.AddComponent<CameraZoom>(); // ADD THE CAMERA ZOOM SCRIPT TO ALLOW PINCH ZOOM IN AND ZOOM OUT
 		// Zoom is allowed only on regular levels. Other types disable it right after the component
 		// is added.
 		if (this.LevelType!=LevelTypes.regular)
@@ -42,14 +41,12 @@ public class ObjectsInitializer : MonoBehaviour
 	public new void Start ()
 	{
 
-		ObjectsInitializer self=this;
-		self.Initialize_and_Assign();
+		Initialize_and_Assign();
 		
 	}
 
 	void Initialize_and_Assign ()
 	{
-		ObjectsInitializer activeAndInactive = this;
 
  
 		// FIND ALL THE ACTIVE OBJECTS deactivated ones wont be included
@@ -93,7 +90,7 @@ public class ObjectsInitializer : MonoBehaviour
 			
 		 
 		// check if the requested number ,is not more than the actual number of objects, And initialize the array of the object to find
-		if ( activeAndInactive.check_required_objects ( AllHiddenObjects))
+		if ( check_required_objects ( AllHiddenObjects))
 			// setting the initial objects to find 
 			{
 	
@@ -104,7 +101,6 @@ public class ObjectsInitializer : MonoBehaviour
 			if ( LevelType==LevelTypes.SpotTheDiff)
 				InActive_Objects=new InActiveObject[ objects_num];
 						
-			bool old=false;
 			
 			
 			
@@ -113,31 +109,9 @@ public class ObjectsInitializer : MonoBehaviour
 			{
 				ActiveObject temp_choice =  AllHiddenObjects[ Random.Range(0, AllHiddenObjects.Length)] as ActiveObject;
 				
-				old=false;
 				// Keeps drawing until an unchosen object comes up, so no object fills two slots.
-				while ( true )
-				{
-					
-					if ( temp_choice.IsChosen())
-					{
-						
-						old=true;
-						
-						temp_choice = AllHiddenObjects[ Random.Range(0, AllHiddenObjects.Length)] as ActiveObject;
-						
-					}
-					else
-						old=false;
-					
-					
-					
-					if (!old )	
-					{
-						
-						break;
-						
-					}
-				}
+				while ( temp_choice.IsChosen())
+					temp_choice = AllHiddenObjects[ Random.Range(0, AllHiddenObjects.Length)] as ActiveObject;
 				
 				
 				
@@ -166,7 +140,7 @@ public class ObjectsInitializer : MonoBehaviour
 					temp_choice.place_index=i;
 					InActive_Objects[i].Activate(true);
 					InActive_Objects[i].place_index=i;
-					((Collider2D)((InActive_Objects[i].GetComponent(typeof(Collider2D))))).enabled=true;
+					((Collider2D)InActive_Objects[i].GetComponent(typeof(Collider2D))).enabled=true;
 					
 					
 					
@@ -176,7 +150,7 @@ public class ObjectsInitializer : MonoBehaviour
 					
 					temp_choice.Choose(name_assigner.Get_Object_to_Choose(temp_choice));
 		
-				Hidden_objects[i]=temp_choice as ActiveObject;
+				Hidden_objects[i]=temp_choice;
 				
 				
 				
@@ -210,8 +184,7 @@ public class ObjectsInitializer : MonoBehaviour
 		if (LevelType!=LevelTypes.SpotTheDiff)
 			name_assigner.ReAssign(index);
 		else
-			if (LevelType==LevelTypes.SpotTheDiff)
-				((SpriteRenderer)InActive_Objects[index].gameObject.GetComponent(typeof(SpriteRenderer))).enabled=true;
+			((SpriteRenderer)InActive_Objects[index].gameObject.GetComponent(typeof(SpriteRenderer))).enabled=true;
 			
 	}
 	

@@ -37,11 +37,10 @@ public class RewardPopUp : UnityEngine.MonoBehaviour {
 			} else StartCoroutine (NoButtonPressed ());
 		}
 		// Only a tag key is sent; the receiving component on OfferMessage chooses the text.
-		RewardTypes rewardType = RewardType;
-		if (rewardType == RewardTypes.Hint) ((UnityEngine.UI.Text)OfferMessage).gameObject.SendMessage ("SetTagString", "MoreHintsTag");
-		else if (rewardType == RewardTypes.Click) ((UnityEngine.UI.Text)OfferMessage).gameObject.SendMessage ("SetTagString", "MoreClicksTag");
-		else if (rewardType == RewardTypes.DoubleScore) ((UnityEngine.UI.Text)OfferMessage).gameObject.SendMessage ("SetTagString", "DoubleScore");
-		else if (rewardType == RewardTypes.TimeTrail) ((UnityEngine.UI.Text)OfferMessage).gameObject.SendMessage ("SetTagString", "BuyTime");
+		if (RewardType == RewardTypes.Hint) OfferMessage.gameObject.SendMessage ("SetTagString", "MoreHintsTag");
+		else if (RewardType == RewardTypes.Click) OfferMessage.gameObject.SendMessage ("SetTagString", "MoreClicksTag");
+		else if (RewardType == RewardTypes.DoubleScore) OfferMessage.gameObject.SendMessage ("SetTagString", "DoubleScore");
+		else if (RewardType == RewardTypes.TimeTrail) OfferMessage.gameObject.SendMessage ("SetTagString", "BuyTime");
 	}
 
 	/// <summary>
@@ -50,23 +49,22 @@ public class RewardPopUp : UnityEngine.MonoBehaviour {
 	public void YesButtonPressed () {
 		ShowVideoAdsUnRewarded ();
 		UnityEngine.Input.ResetInputAxes ();
-		RewardTypes rewardType = RewardType;
-		if (rewardType == RewardTypes.Hint) {
+		if (RewardType == RewardTypes.Hint) {
 			// Hints go up by one while below 4; any other value is set to 4. So 3 becomes 4, 4
 			// stays 4, and 6 drops to 4.
 			if (UnityEngine.PlayerPrefs.GetInt ("HintsRemaining", 4) < 4) UnityEngine.PlayerPrefs.SetInt ("HintsRemaining", UnityEngine.PlayerPrefs.GetInt ("HintsRemaining", 4) + 1);
 			else UnityEngine.PlayerPrefs.SetInt ("HintsRemaining", 4);
-		} else if (rewardType == RewardTypes.Click) {
+		} else if (RewardType == RewardTypes.Click) {
 			// Extra clicks are granted by lowering the clicks already used.
 			if (gameManager != null) gameManager.totalClicks -= 5;
-		} else if (rewardType == RewardTypes.DoubleScore) {
+		} else if (RewardType == RewardTypes.DoubleScore) {
 			if (gameManager != null) {
 				// Doubles the stored total, e.g. 350 becomes 700. This only happens when a
 				// GameManager exists.
 				UnityEngine.PlayerPrefs.SetInt ("TotalScore", UnityEngine.PlayerPrefs.GetInt ("TotalScore") * 2);
 				gameManager.SetTriggeredAction (TriggeredAction.None);
 			}			
-		} else if (rewardType == RewardTypes.TimeTrail) {
+		} else if (RewardType == RewardTypes.TimeTrail) {
 			if (gameManager != null) {
 				gameManager.localtime -= 10;
 				gameManager.SetTriggeredAction (TriggeredAction.None);

@@ -33,12 +33,12 @@ public class Scene_Manager : UnityEngine.MonoBehaviour {
 	}
 
 	public void enable_unlock_info (System.Int32 level) {
-		UnityEngine.GameObject star_ = (UnityEngine.GameObject) UnityEngine.Object.Instantiate( (UnityEngine.GameObject) UnityEngine.Resources.Load("star_popup"));
+		UnityEngine.GameObject star_ = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("star_popup"));
 		((UnityEngine.TextMesh)star_.GetComponent(typeof(UnityEngine.TextMesh))).text = scene_cost[ ( level - 1 )].ToString();
 	}
 	public void LevelEnableInfo (System.Int32 Cost) {
-		UnityEngine.GameObject star_ = (UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.GameObject) UnityEngine.Resources.Load("star_popup"));
-		((UnityEngine.TextMesh)star_.GetComponent(typeof(UnityEngine.TextMesh))).text = ((System.Int32) Cost).ToString();
+		UnityEngine.GameObject star_ = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("star_popup"));
+		((UnityEngine.TextMesh)star_.GetComponent(typeof(UnityEngine.TextMesh))).text = Cost.ToString();
 	}
 	public void Main () {}
 }

@@ -17,7 +17,7 @@ public class ShowStar : UnityEngine.MonoBehaviour {
 			scene_no = ((GameManager)UnityEngine.GameObject.FindObjectOfType (typeof(GameManager))).scene_no;
 		}
 		star_index = 0;
-		for (int i = 0; i < ((UnityEngine.UI.Image[])stars).Length; i++) {
+		for (int i = 0; i < stars.Length; i++) {
 			stars[i].fillAmount = 0;
 		}
 		if (UnityEngine.PlayerPrefs.GetFloat("star value" + scene_no.ToString() + level_no.ToString(), 0) == 0) target_filamount = 0;
@@ -28,7 +28,7 @@ public class ShowStar : UnityEngine.MonoBehaviour {
 	/// shrinks at the same rate, so 2.5 fills roughly two and a half stars.
 	/// </summary>
 	public void Update () {
-		if (star_index < ((UnityEngine.UI.Image[])stars).Length) {
+		if (star_index < stars.Length) {
 			if (target_filamount <= 0) return;
 			if (stars[star_index].fillAmount < 1) {
 				stars[star_index].fillAmount += (UnityEngine.Time.deltaTime * speed_factor);

@@ -29,11 +29,10 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 	public void Assign_Display_List () {
 		if (object_initializer.Hidden_objects != null) {
 			total_Objects = object_initializer.objects_num;
-			DisplayTypes displayType = DisplayType;
-			if (displayType == DisplayTypes.regular) {
+			if (DisplayType == DisplayTypes.regular) {
 				assign_text_length();
 				perform_assigning_texts();
-			} else if (displayType == DisplayTypes.silhouette) {
+			} else if (DisplayType == DisplayTypes.silhouette) {
 				assign_silhouette_length();
 				perform_assigning_silhouette();
 			} else DisplayType = DisplayTypes.regular;				
@@ -62,16 +61,16 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 	}
 	private void assign_Silhouette_objects (ActiveObject @object, System.Int32 index) {
 		if (@object == null) {
-			((UnityEngine.SpriteRenderer)images_list[index].GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).enabled = false;
+			(images_list[index].GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).enabled = false;
 		}
 		else {
 			// Fits the silhouette's longer side. Bounds are divided by 150, then the scale by the
 			// larger result, e.g. 300x150 gives 2x1, so scale 1 becomes 0.5.
 			images_list[index].transform.localScale = UnityEngine.Vector3.one * silhouetteScale;
-			((UnityEngine.SpriteRenderer)images_list[index].GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).sprite = ((UnityEngine.SpriteRenderer)((UnityEngine.GameObject)@object.gameObject).GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).sprite;
+			(images_list[index].GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).sprite = (@object.GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).sprite;
 			UnityEngine.Vector2 size;
-			size.x = ((UnityEngine.SpriteRenderer)((UnityEngine.SpriteRenderer) @object.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).GetComponent<UnityEngine.Renderer>()).bounds.size.x/150;
-			size.y = ((UnityEngine.SpriteRenderer)((UnityEngine.SpriteRenderer) @object.gameObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).GetComponent<UnityEngine.Renderer>()).bounds.size.y/150;
+			size.x = @object.GetComponent<UnityEngine.Renderer>().bounds.size.x/150;
+			size.y = @object.GetComponent<UnityEngine.Renderer>().bounds.size.y/150;
 			UnityEngine.Vector3 scale = images_list[index].transform.localScale;
 			if (size.x > size.y) {
 				scale.x = scale.x / size.x;
@@ -81,7 +80,7 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 				scale.y = scale.y / size.y;
 			}			
 			images_list[index].transform.localScale = scale;
-			((UnityEngine.SpriteRenderer)images_list[index].GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).color = UnityEngine.Color.black;
+			(images_list[index].GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).color = UnityEngine.Color.black;
 		}			
 	}	
 	private void assign_silhouette_length () {
@@ -90,14 +89,14 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 			InUse_Objects = total_Objects;
 		} else {
 			remaining_Objects = total_Objects - images_list.Length;
-			InUse_Objects = InUse_Objects = total_Objects - remaining_Objects;
+			InUse_Objects = total_Objects - remaining_Objects;
 		}
 	}
 	private void assign_name (ActiveObject obj, System.Int32 index) {
 		if (obj == null) {
 			names[index].text = string.Empty;
 		} else {
-			names[index].text = ((UnityEngine.Object)obj).name.ToString();
+			names[index].text = obj.name;
 		}
 	}
 	/// <summary>

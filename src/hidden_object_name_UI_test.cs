@@ -126,13 +126,13 @@ public class hidden_object_name_UI_test : MonoBehaviour
 			}
 			// Assumes the object's Renderer is a SpriteRenderer; any other renderer gives a null
 			// reference here.
-			images_list [index].gameObject.GetComponent<Image>().sprite = (((@object.gameObject.GetComponent <Renderer> ()  as SpriteRenderer)   .sprite ) );
+			images_list [index].GetComponent<Image>().sprite = (@object.GetComponent <Renderer> ()  as SpriteRenderer).sprite ;
 			
 			
 			// World-space bounds divided by 150; only the ratio between x and y is used below, so
 			// the divisor cancels out.
-			Vector2 scale =new Vector2 (( (@object.gameObject.GetComponent <Renderer> ()  as SpriteRenderer).	GetComponent <Renderer>	().bounds.size.x /150 )
-			,	((@object.gameObject.GetComponent <Renderer> ()  as  SpriteRenderer).GetComponent <Renderer> ().bounds.size.y /150) )	
+			Vector2 scale =new Vector2 (( @object.GetComponent <Renderer> ().bounds.size.x /150 )
+			,	(@object.GetComponent <Renderer> ().bounds.size.y /150) )	
 			;
  			
 			// Shrinks the whole slot by the aspect ratio and then restores the long side. For
@@ -189,7 +189,7 @@ public class hidden_object_name_UI_test : MonoBehaviour
 		else 
 		{
 			remaining_Objects = total_Objects  - (images_list.Length ) ; 
-			InUse_Objects = InUse_Objects = total_Objects - (remaining_Objects )  ; 
+			InUse_Objects = total_Objects - (remaining_Objects )  ; 
 		}
 	}
 
@@ -202,17 +202,17 @@ public class hidden_object_name_UI_test : MonoBehaviour
 	{
 		if  (@obj == null) 
 		{
-			(names [index] as Text).text = string.Empty ;
+			names [index].text = string.Empty ;
 		} 
 		else {
 			if (xmllanguage_ != null) 
 			{
-				 (names [index]as Text).text = xmllanguage_.GetLanguageWord (@obj.name.ToString());
+				 names [index].text = xmllanguage_.GetLanguageWord (@obj.name);
 				// Lets the name_in_list on this text resize its highlight to the new word.
 				names[index].gameObject.SendMessage("NamesHighlight") ; 
 			} 
 			
-			else if (xmllanguage_ == null) 
+			else
 			{
 				Debug.LogError ("xlm language not found: " + xmllanguage_);
 			}
@@ -295,10 +295,7 @@ public class hidden_object_name_UI_test : MonoBehaviour
 	/// </summary>
 	public virtual Vector3   Get_Object_to_Choose  ( ActiveObject  @object  )
 	{
-		Vector3 position = new Vector3 ( ) ; 
-		position = Camera.main.ScreenToWorldPoint (obj_to_choose.transform.position) ; 
-
-		return position ; 
+		return Camera.main.ScreenToWorldPoint (obj_to_choose.transform.position) ; 
 	}
 	/// <summary>
 	/// Matches on the Text object's name, not its shown text. Silhouette mode has no name hints.

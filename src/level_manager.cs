@@ -47,17 +47,15 @@ public class level_manager : MonoBehaviour
 			{
 				Lock [0].transform.position =new Vector3 (levels[0].gameObject.transform.position.x+0.2f,levels [0].gameObject.transform.position.y+0.11f, -1);
 	
-				(Lock[0].gameObject.GetComponent <Action_btn_argument_call >()as Action_btn_argument_call ).IsLockOfLevel = false  ; 
-				(Lock[0].gameObject.GetComponent <Action_btn_argument_call >()as Action_btn_argument_call ).int_argument = level_cost[0]  ; 
+				Lock[0].GetComponent <Action_btn_argument_call >().IsLockOfLevel = false  ; 
+				Lock[0].GetComponent <Action_btn_argument_call >().int_argument = level_cost[0]  ; 
 				levels [0].color = Color.black ; 
 				// Locked levels are shown black at 80% alpha with their collider turned off, so
 				// they cannot be clicked.
-				float temp = 0.8f ; 
-				Color tempColor ; 
-				tempColor = levels [0].color ; 
-				tempColor.a = temp ; 
+				Color tempColor = levels [0].color ; 
+				tempColor.a = 0.8f ; 
 				levels [0].color = tempColor ; 
-				(levels [0].GetComponent <Collider2D > ()as Collider2D).enabled = false ;
+				levels [0].GetComponent <Collider2D > ().enabled = false ;
 				stars [0].gameObject.SetActive (false) ; 
 			}
 
@@ -67,17 +65,15 @@ public class level_manager : MonoBehaviour
 				{
 					Lock[i].transform.position =new Vector3 (levels[i].gameObject.transform.position.x+0.2f,levels [i].gameObject.transform.position.y+0.11f, -1);
 					
-					(Lock[i].gameObject.GetComponent <Action_btn_argument_call >()as Action_btn_argument_call ).IsLockOfLevel = false  ; 
-					(Lock[i].gameObject.GetComponent <Action_btn_argument_call >()as Action_btn_argument_call ).int_argument = level_cost[i]  ; 
+					Lock[i].GetComponent <Action_btn_argument_call >().IsLockOfLevel = false  ; 
+					Lock[i].GetComponent <Action_btn_argument_call >().int_argument = level_cost[i]  ; 
 					
 					levels [i].color = Color.black ; 
 					
-					float temp = 0.8f ; 
-					Color tempColor ; 
-					tempColor = levels [i].color ; 
-					tempColor.a = temp ; 
+					Color tempColor = levels [i].color ; 
+					tempColor.a = 0.8f ; 
 					levels [i].color = tempColor ; 
-					(levels [i].GetComponent <Collider2D > ()as Collider2D).enabled = false ;
+					levels [i].GetComponent <Collider2D > ().enabled = false ;
 					stars [i].gameObject.SetActive (false) ; 
 				}
 			}
@@ -102,9 +98,9 @@ public class level_manager : MonoBehaviour
 
 	public virtual void   enable_unlock_info  ( int  level  )
 	{
-		GameObject popup = Instantiate (Resources.Load ("score_popup")as GameObject  ) as GameObject; 
+		GameObject popup = Instantiate (Resources.Load ("score_popup")) as GameObject; 
 
-		(popup.GetComponent <TextMesh>() as TextMesh ).text = level_cost[level ].ToString (); 
+		popup.GetComponent <TextMesh>().text = level_cost[level ].ToString (); 
 		
 		
 	}

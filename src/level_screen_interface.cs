@@ -54,7 +54,7 @@ public class level_screen_interface : MonoBehaviour
 		calculating_total_stars () ; 
 
 		HintAnimationTrue();
-		MoreHintsPopup = Instantiate (Resources.Load ("Reward_PopUp")as GameObject  ) as GameObject ; 
+		MoreHintsPopup = Instantiate (Resources.Load ("Reward_PopUp")) as GameObject ; 
 
 		MoreHintsPopup.SetActive (false) ; 
 
@@ -83,7 +83,7 @@ public class level_screen_interface : MonoBehaviour
 		
 		// Assumes at most 15 stars per scene. For example, 9 stars give 60%, and the value is
 		// capped at 100.
-		levelProgress = (float) (stars / 15) * 100 ; 
+		levelProgress = stars / 15 * 100 ; 
 		
 		if (levelProgress > 100) 
 		{
@@ -149,7 +149,6 @@ public class level_screen_interface : MonoBehaviour
 	public virtual void   calculating_total_stars  (  )
 	{
 		int star_holder = 0 ; 
-		star_holder = 0 ; 
 		// Covers scenes 1 to 10 and levels 0 to 2. The total adds to its current value, so
 		// calling this twice counts the stars twice.
 		for (int i = 1 ; i < 11 ; i ++ ) 
@@ -194,16 +193,15 @@ public class level_screen_interface : MonoBehaviour
 			
 			MoreHintsPopup.SetActive (true) ; 
 			
-			(MoreHintsPopup.GetComponentInChildren <RewardPopUp >()as RewardPopUp).RewardType = RewardTypes.Hint ; 
-			(MoreHintsPopup.GetComponentInChildren <RewardPopUp >()as RewardPopUp).InitializePopup () ; 
+			MoreHintsPopup.GetComponentInChildren <RewardPopUp >().RewardType = RewardTypes.Hint ; 
+			MoreHintsPopup.GetComponentInChildren <RewardPopUp >().InitializePopup () ; 
 		}
 	}
 
 	public virtual void  MoreStarsTag  (  )
 	{
-		int temp = 1 ; 
 		Color a = morestarTag.color ; 
-		a.a = temp ; 
+		a.a = 1 ; 
 		morestarTag.color = a ; 
 		morestarTag.canvasRenderer.SetAlpha(1.0f);
 		morestarTag.CrossFadeAlpha(0,3.0f,true);

@@ -82,9 +82,9 @@ public class menu_button_manager : MonoBehaviour
 		{
 			Vol_off.SetActive (false) ; 
 			Vol_on.SetActive (true) ; 
-			if (GameObject.Find ("Sounds") as GameObject != null) 
+			if (GameObject.Find ("Sounds") != null) 
 			{
-				(GameObject.Find ("Sounds").GetComponent<Sound_> () as Sound_).Play_ () ; 
+				GameObject.Find ("Sounds").GetComponent<Sound_> ().Play_ () ; 
 			}
 			PlayerPrefs.SetInt ("vol", 1) ;
 			PlaySound () ; 
@@ -93,9 +93,9 @@ public class menu_button_manager : MonoBehaviour
 		{
 			Vol_on.SetActive (false ) ; 
 			Vol_off.SetActive (true) ; 
-			if (GameObject.Find ("Sounds") as GameObject != null) 
+			if (GameObject.Find ("Sounds") != null) 
 			{
-				(GameObject.Find ("Sounds").GetComponent<Sound_> () as Sound_).Stop_ () ; 
+				GameObject.Find ("Sounds").GetComponent<Sound_> ().Stop_ () ; 
 			}
 			PlayerPrefs.SetInt ("vol", 0) ; 
 		}
@@ -107,18 +107,18 @@ public class menu_button_manager : MonoBehaviour
 		{
 			Vol_off.SetActive (true) ; 
 			Vol_on.SetActive (false) ; 
-			if (GameObject.Find ("Sounds") as GameObject != null) 
+			if (GameObject.Find ("Sounds") != null) 
 			{
-				(GameObject.Find ("Sounds").GetComponent<Sound_> () as Sound_).Stop_ () ; 
+				GameObject.Find ("Sounds").GetComponent<Sound_> ().Stop_ () ; 
 			}
 		}
 		else
 		{
 			Vol_on.SetActive (true) ; 
 			Vol_off.SetActive (false ) ; 
-			if (GameObject.Find ("Sounds") as GameObject != null) 
+			if (GameObject.Find ("Sounds") != null) 
 			{
-				(GameObject.Find ("Sounds").GetComponent<Sound_> () as Sound_).Play_ () ; 
+				GameObject.Find ("Sounds").GetComponent<Sound_> ().Play_ () ; 
 			}
 		}
 	}

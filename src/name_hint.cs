@@ -19,13 +19,12 @@ public class name_hint : MonoBehaviour
 	
 	public virtual IEnumerator Initialize_values_and_activate( string eng_name , Vector3 position)
 	{
-		bool t = true ; 
-		if ((GetComponent <Animator> () as Animator ).GetInteger ("State") == 1 || (GetComponent <Animator> () as Animator ).GetInteger ("State") == 2)
+		if (GetComponent <Animator> ().GetInteger ("State") == 1 || GetComponent <Animator> ().GetInteger ("State") == 2)
 		{
 			yield break ; 
 		}
-		(GetComponent <Animator> () as Animator ).SetInteger ("State", 1) ; 
-		if (arrow_tutorial != null && arrow_tutorial.activeSelf == t ) 
+		GetComponent <Animator> ().SetInteger ("State", 1) ; 
+		if (arrow_tutorial != null && arrow_tutorial.activeSelf ) 
 		{
 			arrow_tutorial.SetActive (false) ; 
 		}
@@ -42,9 +41,9 @@ public class name_hint : MonoBehaviour
 		
 		// The background is padded by 10 units in width and 3 in height around the text's
 		// preferred size.
-		background_img.rectTransform.sizeDelta  = new Vector2 ((english_hint.preferredWidth * 1) + 10, background_img.rectTransform.sizeDelta.y) ; 
+		background_img.rectTransform.sizeDelta  = new Vector2 (english_hint.preferredWidth + 10, background_img.rectTransform.sizeDelta.y) ; 
 		
-		background_img.rectTransform.sizeDelta = new Vector2 (background_img.rectTransform.sizeDelta.x , (english_hint.preferredHeight * 1) + 3) ; 
+		background_img.rectTransform.sizeDelta = new Vector2 (background_img.rectTransform.sizeDelta.x , english_hint.preferredHeight + 3) ; 
 		
 		HintObj.SetInsetAndSizeFromParentEdge (RectTransform.Edge.Left , 0 , 0) ;
 		
@@ -53,10 +52,10 @@ public class name_hint : MonoBehaviour
 		HintObj.position = new Vector3 (HintObj.position.x , position.y , HintObj.position.z) ; 
 		
 		yield return new WaitForSeconds (2) ; 
-		(GetComponent <Animator> () as Animator ).SetInteger ("State", 2) ; 
+		GetComponent <Animator> ().SetInteger ("State", 2) ; 
 
 		yield return new WaitForSeconds (0.2f) ; 
-		(GetComponent <Animator> () as Animator ).SetInteger ("State", 0) ; 
+		GetComponent <Animator> ().SetInteger ("State", 0) ; 
 		
 		
 		

@@ -44,7 +44,7 @@ public class  name_in_list : MonoBehaviour
 	
 	public virtual void   NamesHighlight  (  )
 	{
-		background_img.rectTransform.sizeDelta = new Vector2((GetComponent<Text>() as Text).preferredWidth * 1 + 10, background_img.rectTransform.sizeDelta.y) ; 
+		background_img.rectTransform.sizeDelta = new Vector2(GetComponent<Text>().preferredWidth + 10, background_img.rectTransform.sizeDelta.y) ; 
 		
 		
 		
@@ -55,7 +55,7 @@ public class  name_in_list : MonoBehaviour
 		
 		Vector3[] positions1 =new Vector3[4] ; 
 		
-		(transform.root.GetChild (0)as Transform  ).GetComponent <RectTransform > ().GetWorldCorners (positions1) ; 
+		transform.root.GetChild (0).GetComponent <RectTransform > ().GetWorldCorners (positions1) ; 
 		
 		// When the highlight's left corner is within 10 units of the root panel's left edge, the
 		// parent is asked to show the full-name guide.

@@ -25,13 +25,13 @@ public class pause_and_hin_handler : MonoBehaviour
 	/// </summary>
 	public virtual void hint_button ()
 	{
-		((Button)(Button)GetComponent(typeof(Button)) as Selectable).interactable = false;
+		((Button)GetComponent(typeof(Button))).interactable = false;
 		hud_manager.hint_button_pressed((Button)GetComponent(typeof(Button)));
 	}
 	
 	public virtual void pause_button ()
 	{
-		((Button)(Button)GetComponent(typeof(Button)) as Selectable).interactable = false;
+		((Button)GetComponent(typeof(Button))).interactable = false;
 		hud_manager.pause_button_pressed((Button)GetComponent(typeof(Button)));
 	}
 }
