@@ -3,6 +3,6 @@
 /// </summary>
 [System.Serializable]
 public class Lost_Popup : UnityEngine.MonoBehaviour {
-	public System.Boolean check_start_count = false;
+	public bool check_start_count = false;
 	public void Main () {}
 }

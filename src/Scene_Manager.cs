@@ -4,7 +4,7 @@ public class Scene_Manager : UnityEngine.MonoBehaviour {
 	public UnityEngine.GameObject[] scenes;
 	int total_stars = 0;
 	public int TotalScenes;
-	public System.Boolean unlockAll = false;
+	public bool unlockAll = false;
 	/// <summary>
 	/// With unlockAll set, total_stars stays 0. Otherwise it sums keys "star value{scene}{level}"
 	/// for scenes 1..TotalScenes and levels 0..2, truncating each float.
@@ -14,7 +14,7 @@ public class Scene_Manager : UnityEngine.MonoBehaviour {
 		for (int i = 1; i <= TotalScenes; i++) {
 			for (int j = 0; j < 3; j++) {
 				string name = "star value" + i.ToString() + j.ToString();
-				int val = (System.Int32) UnityEngine.PlayerPrefs.GetFloat(name, 0);
+				int val = (int) UnityEngine.PlayerPrefs.GetFloat(name, 0);
 				total_stars += val;
 			}
 		}
@@ -24,7 +24,7 @@ public class Scene_Manager : UnityEngine.MonoBehaviour {
 	/// <summary>
 	/// Scene is 1-based, so scene_cost[0] is scene 1's cost. 0 or a value past the array throws.
 	/// </summary>
-	public System.Boolean IsSceneUnlocked (System.Int32 Scene) {
+	public bool IsSceneUnlocked (int Scene) {
 		Scene--;
 		if (total_stars < scene_cost[Scene] && !unlockAll) {
 			return false;
@@ -32,11 +32,11 @@ public class Scene_Manager : UnityEngine.MonoBehaviour {
 		return true;
 	}
 
-	public void enable_unlock_info (System.Int32 level) {
+	public void enable_unlock_info (int level) {
 		UnityEngine.GameObject star_ = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("star_popup"));
 		((UnityEngine.TextMesh)star_.GetComponent(typeof(UnityEngine.TextMesh))).text = scene_cost[ ( level - 1 )].ToString();
 	}
-	public void LevelEnableInfo (System.Int32 Cost) {
+	public void LevelEnableInfo (int Cost) {
 		UnityEngine.GameObject star_ = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("star_popup"));
 		((UnityEngine.TextMesh)star_.GetComponent(typeof(UnityEngine.TextMesh))).text = Cost.ToString();
 	}

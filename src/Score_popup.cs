@@ -1,6 +1,6 @@
 [System.Serializable]
 public class Score_popup : UnityEngine.MonoBehaviour {
-	public System.Single time;
+	public float time;
 	public void Start () {
 		time = 0;
 	}

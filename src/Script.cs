@@ -1,8 +1,8 @@
 [System.Serializable]
 public class Script : UnityEngine.MonoBehaviour {
 	UnityEngine.Transform[] child_objs;
-	System.Single Current_time;
-	public System.Single Delay;
+	float Current_time;
+	public float Delay;
 	public UnityEngine.Component Script_to_enable;
 	/// <summary>
 	/// Everything under this object is hidden at start. After Delay seconds it is shown again,

@@ -2,11 +2,11 @@
 public class ShowStar : UnityEngine.MonoBehaviour {
 	public UnityEngine.UI.Image[] stars;
 	int star_index;
-	public System.Single target_filamount = 0;
-	public System.Single speed_factor;
-	public System.Int32 level_no;
-	public System.Int32 scene_no;
-	public System.Boolean fill_anim = false;
+	public float target_filamount = 0;
+	public float speed_factor;
+	public int level_no;
+	public int scene_no;
+	public bool fill_anim = false;
 	/// <summary>
 	/// Level and scene come from GameManager when present, else from the inspector. The key format
 	/// matches the one Scene_Manager sums.

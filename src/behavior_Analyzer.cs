@@ -1,6 +1,6 @@
 [System.Serializable]
 public class behavior_Analyzer : UnityEngine.MonoBehaviour {
-	System.Single time_period_after_lost_won;
+	float time_period_after_lost_won;
 	public void Start () {
 		time_period_after_lost_won = 0;
 	}

@@ -4,7 +4,7 @@
 /// </summary>
 [System.Serializable]
 public class bonus_bar_handler : UnityEngine.MonoBehaviour {
-	public System.Int32 multiplier = 1;
+	public int multiplier = 1;
 	public UnityEngine.UI.Image bar;
 	public void Start () {
 		show_bar();

@@ -4,7 +4,7 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 	int total_Objects;
 	int InUse_Objects;
 	int remaining_Objects;
-	public System.Single silhouetteScale = 1;
+	public float silhouetteScale = 1;
 	public UnityEngine.GameObject[] line_list;
 	public UnityEngine.TextMesh[] names;
 	public UnityEngine.TextMesh[] names_text;
@@ -13,7 +13,7 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 	public static UnityEngine.GameObject returnimage;
 	int index;
 	int index_silhouette;
-	public System.Int32 count_objects_assigned;
+	public int count_objects_assigned;
 	ObjectsInitializer object_initializer;
 	public UnityEngine.GameObject obj_to_choose;
 	/// <summary>
@@ -59,7 +59,7 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 			}
 		}
 	}
-	private void assign_Silhouette_objects (ActiveObject @object, System.Int32 index) {
+	private void assign_Silhouette_objects (ActiveObject @object, int index) {
 		if (@object == null) {
 			(images_list[index].GetComponent<UnityEngine.Renderer>() as UnityEngine.SpriteRenderer).enabled = false;
 		}
@@ -92,7 +92,7 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 			InUse_Objects = total_Objects - remaining_Objects;
 		}
 	}
-	private void assign_name (ActiveObject obj, System.Int32 index) {
+	private void assign_name (ActiveObject obj, int index) {
 		if (obj == null) {
 			names[index].text = string.Empty;
 		} else {
@@ -102,7 +102,7 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 	/// <summary>
 	/// place_index ties the object to the slot it is listed in.
 	/// </summary>
-	private void Assign_activeObject_index_val (ActiveObject obj, System.Int32 index_val) {
+	private void Assign_activeObject_index_val (ActiveObject obj, int index_val) {
 		obj.place_index = index_val;
 	}
 	private void assign_text_length () {
@@ -120,7 +120,7 @@ public class hidden_object_name : UnityEngine.MonoBehaviour {
 	/// Each call moves one waiting object into the freed slot. Once none remain, the slot is
 	/// blanked instead.
 	/// </summary>
-	public void ReAssign (System.Int32 index) {
+	public void ReAssign (int index) {
 	    if (remaining_Objects >= 1) {
 			if (DisplayType == DisplayTypes.silhouette) assign_Silhouette_objects(object_initializer.Hidden_objects[InUse_Objects], index);
 			else assign_name(object_initializer.Hidden_objects[InUse_Objects], index);
